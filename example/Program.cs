@@ -74,7 +74,7 @@ public static class Program {
 		scene.MaxDistanceLbl.SetActive(false);
 	}
 
-	public static void Wait(float seconds)
+	static void Wait(float seconds)
 	{
 		for(int i=0;i<Math.Round(seconds*30);i++)
 		{
@@ -150,7 +150,7 @@ public static class Program {
 	/// <summary>
 	/// One line of what the player sees.
 	/// </summary>
-	public static string Show()
+	static string Show()
 	{
 		Vector3 at = GameObject.Find("SeaDiver").transform.position;
 		string health = string.Join(" ", Enumerable.Range(1,4).Select(i => GameObject.Find("Sprites_"+i).GetComponent<UISprite>().spriteName=="power_bullet" ? "green" : "gray"));
