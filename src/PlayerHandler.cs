@@ -59,8 +59,8 @@ public class PlayerHandler : MonoBehaviour {
 		// four turn gray.
 		int NoOfgreensprites = (int)(CurrHealth/DamagePercentage);
 		GreenSprite(NoOfgreensprites);
-		// Further hits after health reaches zero start the game-over coroutine again.
-		if(CurrHealth<=0)
+		// Only the hit that brings health to zero starts the game-over coroutine.
+		if(CurrHealth<=0 && CurrHealth+DamagePercentage>0)
 		{
 			StartCoroutine(scenehandler.GameOverMenu());
 		}

@@ -21,6 +21,8 @@ public class SceneHandler : MonoBehaviour {
 	float DistanceCover = 1050;
 
 	GameObject PathParent;
+	// One generator for the whole run, so path, height and angle draws are independent.
+	System.Random rs = new System.Random();
 	List <string> PathNameList = new List<string>{ "CrossRotation",
 		"LeftToRight",
 		"MoveDownUp",
@@ -143,10 +145,7 @@ public class SceneHandler : MonoBehaviour {
 
 	void GeneratePath()
 	{
-		// A fresh System.Random seeded from the clock is created on each call, so calls made close
-		// together can return the same choice.
-		System.Random ps = new System.Random();
-		int index = ps.Next(0,PathNameList.Count);
+		int index = rs.Next(0,PathNameList.Count);
 
 		GameObject Path = Instantiate(Resources.Load (PathNameList[index])) as GameObject;
 		Path.transform.parent = PathParent.transform;
@@ -157,14 +156,12 @@ public class SceneHandler : MonoBehaviour {
 
 	float RandomAngle()
 	{
-		System.Random rs = new System.Random();
 		float angle= (float)rs.Next(-15,15);
 		return angle;
 	}
 
 	float yPos()
 	{
-		System.Random rs = new System.Random();
 		// Next's upper bound is exclusive, so the offset ranges from -50 to 49.
 		float pos= (float)rs.Next(-50,50);
 		return pos;
