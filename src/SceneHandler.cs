@@ -156,15 +156,13 @@ public class SceneHandler : MonoBehaviour {
 
 	float RandomAngle()
 	{
-		float angle= (float)rs.Next(-15,15);
-		return angle;
+		return rs.Next(-15,15);
 	}
 
 	float yPos()
 	{
 		// Next's upper bound is exclusive, so the offset ranges from -50 to 49.
-		float pos= (float)rs.Next(-50,50);
-		return pos;
+		return rs.Next(-50,50);
 	}
 
 	void MoveBackGroundToNextPosition(GameObject bg)
@@ -191,8 +189,8 @@ public class SceneHandler : MonoBehaviour {
 	public IEnumerator GameOverMenu()
 	{
 		// Making the body kinematic stops the physics forces, which freezes the diver.
-		Player.gameObject.GetComponent<Rigidbody>().isKinematic=true;
-		Player.gameObject.GetComponent<UISpriteAnimation>().enabled = false;
+		Player.GetComponent<Rigidbody>().isKinematic=true;
+		Player.GetComponent<UISpriteAnimation>().enabled = false;
 
 		CurrScoreObj.GetComponent<UILabel>().text = "Score : "+CurrScore;
 		CurrScoreObj.animation.Play ("CurrScoreAnim");
@@ -215,12 +213,12 @@ public class SceneHandler : MonoBehaviour {
 		if(CurrDistance>MaxDistanceCovered)
 		{
 			MaxDistanceCovered = CurrDistance;
-			MaxDistanceLbl.GetComponent<UILabel>().text =  ("Max Distance : "+MaxDistanceCovered).ToString() + " m";
+			MaxDistanceLbl.GetComponent<UILabel>().text =  "Max Distance : "+MaxDistanceCovered + " m";
 			PlayerPrefs.SetInt("PlayerHighScore",MaxDistanceCovered);
 			yield return new WaitForSeconds(1);
 			MaxDistanceLbl.animation.Play ("MaxDistAnim");
 		}else{
-			MaxDistanceLbl.GetComponent<UILabel>().text =  ("Max Distance : "+MaxDistanceCovered).ToString() + " m";
+			MaxDistanceLbl.GetComponent<UILabel>().text =  "Max Distance : "+MaxDistanceCovered + " m";
 		}
 	}
 
