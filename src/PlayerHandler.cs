@@ -71,9 +71,9 @@ public class PlayerHandler : MonoBehaviour {
 		int NoOfSprtsToChange=1;
 		// Sprites 1..greensprites are set green, then the rest up to 4 are set gray, so the HUD
 		// assumes exactly four objects named Sprites_1 to Sprites_4.
-		for(int SpritesToTurnRed=1;SpritesToTurnRed<=greensprites;SpritesToTurnRed++)
+		for(int SpritesToTurnGreen=1;SpritesToTurnGreen<=greensprites;SpritesToTurnGreen++)
 		{
-			GameObject.Find("Sprites_"+SpritesToTurnRed).GetComponent<UISprite>().spriteName="power_bullet";
+			GameObject.Find("Sprites_"+SpritesToTurnGreen).GetComponent<UISprite>().spriteName="power_bullet";
 			NoOfSprtsToChange++;
 		}
 		for(int SpritestoTurnGray=NoOfSprtsToChange;SpritestoTurnGray<=4;SpritestoTurnGray++)
